@@ -126,10 +126,12 @@ public class ModeChooser : MonoBehaviour {
 		// Always marks mode 1 as purchased, whatever currMode is.
 		Level.SetPurchasedMode(1,1);
 		ChangeModePrice();
-		btn_select.SetActive(true);
-		a = 1;
-		btn_purchase.SetActive(false);
-		btn_modeWy.SetActive(false);
+		if(currMode == 1){
+			btn_select.SetActive(true);
+			a = 1;
+			btn_purchase.SetActive(false);
+			btn_modeWy.SetActive(false);
+		}
 	}
 	
 	public void ChangeModePrice(){
