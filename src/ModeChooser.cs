@@ -6,7 +6,7 @@ using Prime31;
 
 public class ModeChooser : MonoBehaviour {
 
-	public int a;
+	public int hideModeWy;
 	public MainMenu mainMenu;
 	public GameObject btn_modeWy;
 	public GameObject btn_select;
@@ -36,11 +36,11 @@ public class ModeChooser : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Re-applies btn_modeWy every frame from a, so every branch that shows or hides it must also
-	/// set a (1 hides, 0 shows).
+	/// Re-applies btn_modeWy every frame from hideModeWy, so every branch that shows or hides it
+	/// must also set hideModeWy (1 hides, 0 shows).
 	/// </summary>
 	void Update(){
-		if(a == 1){
+		if(hideModeWy == 1){
 			btn_modeWy.SetActive(false);
 		}else{
 			btn_modeWy.SetActive(true);
@@ -128,7 +128,7 @@ public class ModeChooser : MonoBehaviour {
 		ChangeModePrice();
 		if(currMode == 1){
 			btn_select.SetActive(true);
-			a = 1;
+			hideModeWy = 1;
 			btn_purchase.SetActive(false);
 			btn_modeWy.SetActive(false);
 		}
@@ -166,13 +166,13 @@ public class ModeChooser : MonoBehaviour {
 		// coming-soon states win over the XP check.
 		if(Level.GetTotalXP() >= XpToUnlock(currMode)){
 			btn_select.SetActive(true);
-			a = 1;
+			hideModeWy = 1;
 			btn_modeWy.SetActive(false);
 			btn_purchase.SetActive(false);
 			btn_buy.SetActive(false);
 		}else{
 			btn_select.SetActive(false);
-			a = 0;
+			hideModeWy = 0;
 			btn_modeWy.SetActive(true);
 			btn_purchase.SetActive(true);
 			btn_buy.SetActive(false);
@@ -181,13 +181,13 @@ public class ModeChooser : MonoBehaviour {
 		if(currMode == 100){	//hyper
 			if(Level.GetPurchasedMode(currMode) == 1){
 				btn_select.SetActive(true);
-				a = 1;
+				hideModeWy = 1;
 				btn_modeWy.SetActive(false);
 				btn_purchase.SetActive(false);
 				btn_buy.SetActive(false);
 			}else{
 				btn_select.SetActive(false);
-				a = 0;
+				hideModeWy = 0;
 				btn_modeWy.SetActive(true);
 				btn_purchase.SetActive(false);
 				btn_buy.SetActive(true);
@@ -199,7 +199,7 @@ public class ModeChooser : MonoBehaviour {
 		// Runs last so a coming-soon mode can never show select, purchase or buy.
 		if(IsComingSoon(currMode)){	//coming soon
 			btn_select.SetActive(false);
-			a = 0;
+			hideModeWy = 0;
 			btn_modeWy.SetActive(true);
 			btn_purchase.SetActive(false);
 			btn_buy.SetActive(false);
@@ -210,7 +210,7 @@ public class ModeChooser : MonoBehaviour {
 	public void UpdateGUIPurchasedVehicle(){
 		ChangeModePrice();
 		btn_select.SetActive(true);
-		a = 1;
+		hideModeWy = 1;
 		btn_modeWy.SetActive(false);
 		btn_purchase.SetActive(false);
 		UpdateInfoPanel();

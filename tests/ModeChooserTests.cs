@@ -85,12 +85,12 @@ public class ModeChooserTests {
 	}
 
 	[Fact]
-	public void TheFrameFollowsA(){
+	public void TheFrameFollowsHideModeWy(){
 		ModeChooser chooser = Garage.Open();
-		chooser.a = 0;
+		chooser.hideModeWy = 0;
 		chooser.SendMessage("Update");
 		Assert.True(chooser.btn_modeWy.activeSelf);
-		chooser.a = 1;
+		chooser.hideModeWy = 1;
 		chooser.SendMessage("Update");
 		Assert.False(chooser.btn_modeWy.activeSelf);
 	}
