@@ -221,8 +221,7 @@ public class ModeChooser : MonoBehaviour {
 		// 100 coins below 70,000 XP.
 		if((Level.GetPurchasedMode(currMode) == 0) && (Level.GetTotalXP() < XpToUnlock(currMode))){
 			if(Level.GetGold() >= CoinsToUnlock(currMode)){
-				int kostenmoney = CoinsToUnlock(currMode);
-				Level.SetGold(Level.GetGold() - kostenmoney);
+				Level.SetGold(Level.GetGold() - CoinsToUnlock(currMode));
 				ChangeModePrice();
 				mainMenu.RefreshCoins();
 				Level.SetPurchasedMode(currMode,1);
