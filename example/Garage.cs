@@ -10,8 +10,8 @@ public static class Garage {
 
 	// Stands in for loading the scene.
 	public static ModeChooser Open(){
-		foreach(GameObject left in Object.FindObjectsOfType<GameObject>()){
-			Object.Destroy(left);
+		foreach(GameObject leftover in Object.FindObjectsOfType<GameObject>()){
+			Object.Destroy(leftover);
 		}
 		MainMenu mainMenu = new MainMenu {
 			modes = Enumerable.Range(0, 8).Select(i => Hidden("modes[" + i + "]")).ToArray(),
